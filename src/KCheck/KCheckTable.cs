@@ -74,7 +74,15 @@ namespace KCheck
             // Only the first text element is encoded, so a surrogate pair or combining sequence is
             // treated as one character.
             string str = StringInfo.GetNextTextElement(src);
-            byte[] bytes = Encoding.GetEncoding(932).GetBytes(str);
+            byte[] bytes;
+            try
+            {
+                bytes = Encoding.GetEncoding(932).GetBytes(str);
+            }
+            catch (ArgumentException) //Monoのコードページ932はサロゲートペアで例外を投げる
+            {
+                bytes = new byte[] { (byte)'?' };
+            }
             // Code page 932 substitutes '?' for characters it cannot encode; a real '?' is told
             // apart by comparing the text element itself, and unencodable characters become the
             // single marker byte dataDepend.

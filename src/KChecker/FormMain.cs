@@ -1257,9 +1257,11 @@ namespace KChecker
         )
         {
 			originalCurrentDirectory = Directory.GetCurrentDirectory();
-            // The working directory is moved to the system folder while the form runs and put back
-            // on close.
-            Directory.SetCurrentDirectory(System.Environment.GetFolderPath(System.Environment.SpecialFolder.System));
+            // The working directory is moved to the system folder, where there is one (Mono has
+            // none), while the form runs and put back on close.
+            string systemFolder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.System);
+            if (systemFolder != "")
+                Directory.SetCurrentDirectory(systemFolder);
 
             config = KCConfig.Load();
             frmPickedup.SetFont(config.NormalFont);
@@ -1268,6 +1270,7 @@ namespace KChecker
             // The starting condition is set through EasyFlag before its text is shown in the
             // condition label.
             cond.EasyFlag = true;
+            cond.CheckInit();
             lblCondition.Text = cond.TextExp;
 			WorkingFlag = false;
 			rtxMain.AllowDrop = true;
