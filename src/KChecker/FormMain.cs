@@ -1274,10 +1274,18 @@ namespace KChecker
             lblCondition.Text = cond.TextExp;
 			WorkingFlag = false;
 			rtxMain.AllowDrop = true;
+			rtxMain.DragEnter += new DragEventHandler(rtxMain_DragEnter);
 			rtxMain.DragDrop += new DragEventHandler(rtxMain_DragDrop);
             SetTitle();
 
         }
+
+		//ファイルのドロップを受け付ける（効果を設定しないとDragDropが起きない）
+		private void rtxMain_DragEnter(object sender, DragEventArgs e)
+		{
+			if (e.Data.GetDataPresent(DataFormats.FileDrop))
+				e.Effect = DragDropEffects.Copy;
+		}
 
 		private void rtxMain_DragDrop(object sender, DragEventArgs e)
         {

@@ -28,7 +28,10 @@ namespace KChecker.Tests
         private void Drop(string path)
         {
             DataObject data = new DataObject(DataFormats.FileDrop, new string[] { path });
-            UI.Call(main, "rtxMain_DragDrop", rtx, new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+            DragEventArgs e = new DragEventArgs(data, 0, 0, 0, DragDropEffects.All, DragDropEffects.None);
+            UI.Call(rtx, "OnDragEnter", e);
+            Assert.Equal(DragDropEffects.Copy, e.Effect);
+            UI.Call(rtx, "OnDragDrop", e);
         }
 
         [Fact]
@@ -74,6 +77,18 @@ namespace KChecker.Tests
                 Assert.Equal("漢字を読む込", File.ReadAllText(path, encoding));
                 Assert.Equal(type + ".txt - KChecker", main.Text);
             }
+        }
+
+        [Fact]
+        public void SaveAs_WritesANewFileAndNamesTheTitle()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "kchecker-saveas.txt");
+            File.Delete(path);
+            rtx.Text = "漢字を書く";
+            UI.ChooseFile(path);
+            UI.Click(main, "mnuSaveAs");
+            Assert.Equal("漢字を書く", File.ReadAllText(path, Encoding.GetEncoding(932)));
+            Assert.Equal("kchecker-saveas.txt - KChecker", main.Text);
         }
 
         [Fact]
