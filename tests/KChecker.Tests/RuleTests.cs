@@ -106,41 +106,31 @@ namespace KChecker.Tests
         }
 
         [Theory]
-        [InlineData(KCCondition.KClass.Class5, KCCondition.Range.Equal, "並")]
-        [InlineData(KCCondition.KClass.Class5, KCCondition.Range.NotEqual, "一万丁不久丈乏亜丑丐俠")]
-        [InlineData(KCCondition.KClass.Class5, KCCondition.Range.Greater, "丈乏亜丑丐俠")]
-        [InlineData(KCCondition.KClass.Class5, KCCondition.Range.Leq, "一万丁不久並")]
-        [InlineData(KCCondition.KClass.Elem, KCCondition.Range.Equal, "一万丁不久並")]
-        [InlineData(KCCondition.KClass.Junior, KCCondition.Range.Equal, "丈乏亜")]
-        [InlineData(KCCondition.KClass.Junior, KCCondition.Range.Leq, "一万丁不久並丈乏亜")]
-        [InlineData(KCCondition.KClass.Standard, KCCondition.Range.NotEqual, "丑丐俠")]
-        [InlineData(KCCondition.KClass.NewStandard, KCCondition.Range.Equal, "一万丁不久並丈乏亜")]
-        [InlineData(KCCondition.KClass.ForNames, KCCondition.Range.Equal, "一万丁不久並丈乏亜丑俠あ")]
-        [InlineData(KCCondition.KClass.Depend, KCCondition.Range.Equal, "俠ｱ")]
-        [InlineData(KCCondition.KClass.All, KCCondition.Range.Equal, "一万丁不久並丈乏亜丑丐俠")]
-        public void ExpertConditions_MarkTheirCharacters(KCCondition.KClass kclass, KCCondition.Range range, string expected)
-        {
-            KCCondition cond = new KCCondition();
-            cond.EasyFlag = false;
-            cond.kclass = kclass;
-            cond.range = range;
-            Assert.Equal(expected, Marked(cond, Sample));
-        }
-
-        [Theory]
-        [InlineData(KCCondition.KClass.Kokuji, KCCondition.Range.Equal, "込榊挘")]
-        [InlineData(KCCondition.KClass.Jis1, KCCondition.Range.Equal, "一込榊")]
-        [InlineData(KCCondition.KClass.Jis2, KCCondition.Range.Equal, "凜")]
-        [InlineData(KCCondition.KClass.Custom, KCCondition.Range.Equal, "一あ")]
-        [InlineData(KCCondition.KClass.Custom, KCCondition.Range.NotEqual, "込榊凜挘")]
-        public void ExpertGroups_MarkTheirCharacters(KCCondition.KClass kclass, KCCondition.Range range, string expected)
+        [InlineData(KCCondition.KClass.Class5, KCCondition.Range.Equal, Sample, "並")]
+        [InlineData(KCCondition.KClass.Class5, KCCondition.Range.NotEqual, Sample, "一万丁不久丈乏亜丑丐俠")]
+        [InlineData(KCCondition.KClass.Class5, KCCondition.Range.Greater, Sample, "丈乏亜丑丐俠")]
+        [InlineData(KCCondition.KClass.Class5, KCCondition.Range.Leq, Sample, "一万丁不久並")]
+        [InlineData(KCCondition.KClass.Elem, KCCondition.Range.Equal, Sample, "一万丁不久並")]
+        [InlineData(KCCondition.KClass.Junior, KCCondition.Range.Equal, Sample, "丈乏亜")]
+        [InlineData(KCCondition.KClass.Junior, KCCondition.Range.Leq, Sample, "一万丁不久並丈乏亜")]
+        [InlineData(KCCondition.KClass.Standard, KCCondition.Range.NotEqual, Sample, "丑丐俠")]
+        [InlineData(KCCondition.KClass.NewStandard, KCCondition.Range.Equal, Sample, "一万丁不久並丈乏亜")]
+        [InlineData(KCCondition.KClass.ForNames, KCCondition.Range.Equal, Sample, "一万丁不久並丈乏亜丑俠あ")]
+        [InlineData(KCCondition.KClass.Depend, KCCondition.Range.Equal, Sample, "俠ｱ")]
+        [InlineData(KCCondition.KClass.All, KCCondition.Range.Equal, Sample, "一万丁不久並丈乏亜丑丐俠")]
+        [InlineData(KCCondition.KClass.Kokuji, KCCondition.Range.Equal, "一込榊凜挘あ\n", "込榊挘")]
+        [InlineData(KCCondition.KClass.Jis1, KCCondition.Range.Equal, "一込榊凜挘あ\n", "一込榊")]
+        [InlineData(KCCondition.KClass.Jis2, KCCondition.Range.Equal, "一込榊凜挘あ\n", "凜")]
+        [InlineData(KCCondition.KClass.Custom, KCCondition.Range.Equal, "一込榊凜挘あ\n", "一あ")]
+        [InlineData(KCCondition.KClass.Custom, KCCondition.Range.NotEqual, "一込榊凜挘あ\n", "込榊凜挘")]
+        public void ExpertConditions_MarkTheirCharacters(KCCondition.KClass kclass, KCCondition.Range range, string text, string expected)
         {
             KCCondition cond = new KCCondition();
             cond.EasyFlag = false;
             cond.kclass = kclass;
             cond.range = range;
             cond.CustomLetters = "一あ";
-            Assert.Equal(expected, Marked(cond, "一込榊凜挘あ\n"));
+            Assert.Equal(expected, Marked(cond, text));
         }
 
         [Fact]
