@@ -68,8 +68,7 @@ namespace KCheck
         //入力の最初の１文字をShift-JISにコードしてbyte配列にして返す。
         protected static byte[] K2SJis(string src)
         {
-            // An empty string yields null, so callers that read bytes.Length before a null check
-            // will throw on empty input.
+            // An empty string yields null, which callers take as no character.
             if (src == "") return null;
             // Only the first text element is encoded, so a surrogate pair or combining sequence is
             // treated as one character.
@@ -101,7 +100,7 @@ namespace KCheck
             byte[] bytes = K2SJis(src);
             upper = 0xff;
             lower = 0xff;
-            if (bytes.Length < 2) return false;
+            if ((bytes == null) || (bytes.Length < 2)) return false;
 
             if (bytes[0] >= 0x88 && bytes[0] <= 0x9f) //漢字1面上
             {
@@ -127,6 +126,7 @@ namespace KCheck
         private byte GetFromTable(string src)
         {
             byte[] bytes = K2SJis(src);
+            if (bytes == null) return dataNak;
             // A one-byte dataDepend result means the character had no Shift-JIS form; it is passed
             // through so callers check the dependent-character lists instead of the table.
             if ((bytes.Length == 1) && (bytes[0] == dataDepend)) return dataDepend;
@@ -324,7 +324,7 @@ namespace KCheck
         {
             // None for single bytes and for pairs outside valid SJIS lead/trail byte ranges; only
             // then are code ranges compared.
-            if (sjis.Length < 2) return JisLevel.None;
+            if ((sjis == null) || (sjis.Length < 2)) return JisLevel.None;
             if ((sjis[0] < 0x81) || ((sjis[0] >= 0xa0) && (sjis[0] < 0xe0)) || (sjis[0] > 0xfc) ||
                 (sjis[1] < 0x40) || (sjis[1] == 0x7f) || (sjis[1] >= 0xfd)) return JisLevel.None;
 

@@ -425,6 +425,7 @@ namespace KChecker
 					ErrorMessageBox.ShowMessageBox("ファイルが開けませんでした。","エラー",MessageBoxIcon.Error,ex.ToString());
 				}
 			}
+			dlg.Dispose();
 		}
 
 

@@ -1589,7 +1589,7 @@ namespace KChecker
                 string c = StringInfo.GetNextTextElement(s);
                 if (cond.Check(c, kct) == true)
                 {
-                    rtxMain.Select(posText, 1);
+                    rtxMain.Select(posText, c.Length);
                     switch (cond.disp)
                     {
                         case KCCondition.Disp.Text:
@@ -1765,9 +1765,9 @@ namespace KChecker
         {
             try
             {
-                // The help file name is resolved against the current directory and the default
-                // program for PDF files is started.
-                System.Diagnostics.Process.Start("KCHelp.pdf");
+                // The help file is looked for beside the program (Load moves the current directory
+                // to the system folder) and the default program for PDF files is started.
+                System.Diagnostics.Process.Start(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "KCHelp.pdf"));
             }
             catch (Exception e)
             {

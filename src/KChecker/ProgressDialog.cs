@@ -22,8 +22,8 @@ namespace KChecker
 		//プログレス表示したか
 		private bool showed;
 		/// <summary>
-		/// This is true only while Close() is running. It lets frmProgress_Closing tell that close
-		/// apart from any other close attempt.
+		/// Close() sets this. It lets frmProgress_Closing tell that close apart from any other close
+		/// attempt, and Dispose know that the dialog thread disposes the form.
 		/// </summary>
 		private bool closing;
 
@@ -174,6 +174,7 @@ namespace KChecker
 			thread.Start();
 			//プログレスダイアログの作成を待機する
 			startEvent.WaitOne();
+			startEvent.Close();
 		}
 		public void Show()
 		{
@@ -232,7 +233,11 @@ namespace KChecker
 		/// </summary>
 		public void Dispose()
 		{
-			frmProgress.Invoke(new MethodInvoker(frmProgress.Dispose));
+			//Close の後はスレッドがフォームを破棄するので、その終了を待つ
+			if(closing)
+				thread.Join();
+			else
+				frmProgress.Invoke(new MethodInvoker(frmProgress.Dispose));
 		}
 
 		/// <summary>

@@ -3,6 +3,7 @@ using System.Drawing;
 using System.IO;
 using System.Resources;
 using System.Text;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using KChecker;
 using Xunit;
@@ -148,6 +149,23 @@ namespace KChecker.Tests
             cond.disp = KCCondition.Disp.HighLight2;
             UI.Click(main, "popCheck");
             Assert.Equal(config.ClassColor[(int)KCheck.KCheckTable.KClass.Class4 - 1], rtx.SelectionBackColor);
+
+            // A character outside the BMP is coloured whole, both halves of its surrogate pair.
+            cond.disp = KCCondition.Disp.Text;
+            cond.EasyIndex = 9;
+            cond.CheckInit();
+            rtx.Text = "𠮟る";
+            UI.Click(main, "mnuDoCheck");
+            Assert.Equal("𠮟", UI.Colored(rtx, config.TextColor));
+        }
+
+        [Fact]
+        public void Check_ProgressDialogCanBeDisposedAfterClose()
+        {
+            ProgressDialog prog = new ProgressDialog();
+            prog.Show(main);
+            prog.Close();
+            Assert.True(Task.Run(() => prog.Dispose()).Wait(10000));
         }
 
         [Fact]
@@ -321,6 +339,23 @@ namespace KChecker.Tests
             rtx.Select(2, 0);
             UI.Click(main, "popPaste");
             Assert.Equal("です漢字", rtx.Text);
+        }
+
+        [Fact]
+        public void Help_IsLookedForBesideTheProgram()
+        {
+            string detail = "";
+            UI.OnDialog(d =>
+            {
+                detail = UI.Get<TextBox>(d, "txtDetail").Text;
+                UI.Click(d, "btnOK");
+            });
+            // On Windows Load moves the current directory to the system folder.
+            string dir = Directory.GetCurrentDirectory();
+            Directory.SetCurrentDirectory(Path.GetTempPath());
+            try { UI.Click(main, "mnuShowHelp"); }
+            finally { Directory.SetCurrentDirectory(dir); }
+            Assert.DoesNotContain("Cannot find the specified file", detail);
         }
 
         [Fact]
