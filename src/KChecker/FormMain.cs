@@ -550,7 +550,7 @@ namespace KChecker
             this.mnuNormalFont.Name = "mnuNormalFont";
             this.mnuNormalFont.Size = new System.Drawing.Size(227, 22);
             this.mnuNormalFont.Text = "標準のフォントで再表示(&N)";
-            this.mnuNormalFont.Click += new System.EventHandler(this.mnuRegularFont_Click);
+            this.mnuNormalFont.Click += new System.EventHandler(this.mnuNormalFont_Click);
             // 
             // mnuView
             // 
@@ -819,7 +819,7 @@ namespace KChecker
             this.tolNormalFont.Name = "tolNormalFont";
             this.tolNormalFont.Size = new System.Drawing.Size(23, 20);
             this.tolNormalFont.Text = "標準のフォントで再表示";
-            this.tolNormalFont.Click += new System.EventHandler(this.tolRegularFont_Click);
+            this.tolNormalFont.Click += new System.EventHandler(this.tolNormalFont_Click);
             // 
             // tolSep3
             // 
@@ -1399,9 +1399,9 @@ namespace KChecker
 			FindNext();
 		}
 
-		private void mnuRegularFont_Click(object sender, EventArgs e)
+		private void mnuNormalFont_Click(object sender, EventArgs e)
 		{
-			ApplyRegularFont();
+			ApplyNormalFont();
 		}
 
 		private void mnuSetCondition_Click(object sender, EventArgs e)
@@ -1473,9 +1473,9 @@ namespace KChecker
 			FindNext();
 		}
 
-		private void tolRegularFont_Click(object sender, EventArgs e)
+		private void tolNormalFont_Click(object sender, EventArgs e)
 		{
-			ApplyRegularFont();
+			ApplyNormalFont();
 		}
 
 		private void tolDoCheck_Click(object sender, EventArgs e)
@@ -1521,7 +1521,7 @@ namespace KChecker
 		/// <summary>
 		/// 標準のフォントで再表示
 		/// </summary>
-		private void ApplyRegularFont()
+		private void ApplyNormalFont()
 		{
       		WorkingFlag = true;
             int SelectionStart = rtxMain.SelectionStart;
