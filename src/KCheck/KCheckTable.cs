@@ -142,7 +142,7 @@ namespace KCheck
             byte lower = 0xff;
             JisLevel jis = GetJisLevel(bytes); //念のために
             // Only JIS level 1 and 2 codes are indexed; other kanji-typed codes fall through to
-            // 0xFF, which equals dataDepend and is handled as such by callers.
+            // dataDepend, so callers look them up in the dependent-character lists.
             if ((jis == JisLevel.Jis1) || (jis == JisLevel.Jis2))
             {
                 if ((bytes[0] >= 0x88) && (bytes[0] <= 0x9f)) //上
@@ -163,7 +163,7 @@ namespace KCheck
             }
 
 
-            return 0xff;
+            return dataDepend;
         }
 
 

@@ -416,8 +416,8 @@ namespace KChecker
 					using(StreamReader sr = new StreamReader(dlg.FileName, Encoding.GetEncoding(CodePage)))
 					{
 						Condition.CustomLetters = sr.ReadToEnd();
-						// Index 22 is the last class item, "カスタム文字セット".
-						cmbClass.SelectedIndex = 22;
+						// Selects the class item "カスタム文字セット", which stands at KClass.Custom.
+						cmbClass.SelectedIndex = (int)KCCondition.KClass.Custom;
 					}
 				}
 				catch(Exception ex)

@@ -24,7 +24,7 @@ namespace KChecker
 
         private void frmOption_Load(object sender, EventArgs e)
         {
-            for (int i = 0; i < 12; i++)
+            for (int i = 0; i < lblClassDisp.Length; i++)
             {
                lblClassDisp[i] = new Label();
                lblClassDisp[i].Parent = grpClassColor;
@@ -53,7 +53,7 @@ namespace KChecker
             lblLetterColorDisp.BackColor = config.TextColor;
             lblHighlightColorDisp.BackColor = config.HighlightColor;
 
-            for (int i = 0; i < 12; i++)
+            for (int i = 0; i < lblClassDisp.Length; i++)
             {
                 lblClassDisp[i].BackColor = config.ClassColor[i];
             }
@@ -87,7 +87,7 @@ namespace KChecker
             config.TextColor = lblLetterColorDisp.BackColor;
             config.HighlightColor = lblHighlightColorDisp.BackColor;
 
-            for (int i = 0; i < 12; i++)
+            for (int i = 0; i < lblClassDisp.Length; i++)
             {
                 config.ClassColor[i] = lblClassDisp[i].BackColor;
             }
