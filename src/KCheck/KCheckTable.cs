@@ -57,7 +57,7 @@ namespace KCheck
             {
                 for (upper = 0; upper < upperMax; upper++)
                 {
-                    table[upper, lower] = (byte)0;
+                    table[upper, lower] = 0;
                 }
             }
         }
@@ -203,8 +203,7 @@ namespace KCheck
         //入力の先頭１文字の種類を返す。依存文字は級・人名用を調べる。
         public static CharType GetCharType(string src)
         {
-            byte[] bytes = K2SJis(src);
-            CharType typ = GetCharType(bytes);
+            CharType typ = GetCharType(K2SJis(src));
             if (typ == CharType.Depend)
             {
                 switch (CheckDepend(src))
@@ -316,8 +315,7 @@ namespace KCheck
 
         public static JisLevel GetJisLevel(string src)
         {
-            byte[] bytes = K2SJis(src);
-            return GetJisLevel(bytes);
+            return GetJisLevel(K2SJis(src));
         }
 
         protected static JisLevel GetJisLevel(byte[] sjis)

@@ -319,7 +319,7 @@ namespace KChecker
 			Condition.EasyIndex = lstEasy.SelectedIndex;
 			Condition.kclass = (KCCondition.KClass)cmbClass.SelectedIndex;
 			Condition.range = (KCCondition.Range)cmbRange.SelectedIndex;
-			Condition.EasyFlag = tabCondition.SelectedIndex == 0 ? true : false;
+			Condition.EasyFlag = tabCondition.SelectedIndex == 0;
 			if(Condition.EasyFlag)
 			{
 				// Index 10 is the last easy item, "全ての漢字". It is the only easy choice shown as a
@@ -405,9 +405,7 @@ namespace KChecker
 			OpenFileDialog dlg = new OpenFileDialog();
 			dlg.Title = "カスタム文字セット読み込み";
 			
-			DialogResult ret = dlg.ShowDialog();
-
-			if(ret == DialogResult.OK)
+			if(dlg.ShowDialog() == DialogResult.OK)
 			{
 				try
 				{

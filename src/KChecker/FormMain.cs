@@ -1039,10 +1039,9 @@ namespace KChecker
         {
             get
             {
-                KCConfig.FileType type = config.filetype;
                 // UTF-8 uses code page 65001; any other file type is read and written as code page
                 // 932 (Shift_JIS).
-                if (type == KCConfig.FileType.UTF8)
+                if (config.filetype == KCConfig.FileType.UTF8)
                     return 65001;
                 else
                     return 932;

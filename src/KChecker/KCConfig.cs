@@ -94,7 +94,7 @@ namespace KChecker
             String program = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName);
             int index = program.IndexOf("\\bin\\Debug");
             if(index>=0) program = program.Substring(0, index);
-            return program.ToString() + "\\KCSettings.xml";
+            return program + "\\KCSettings.xml";
         }
 
         /// <summary>
