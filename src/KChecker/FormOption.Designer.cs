@@ -26,7 +26,7 @@ namespace KChecker
             this.grpClassColor = new System.Windows.Forms.GroupBox();
             this.lblClassOut = new System.Windows.Forms.Label();
             this.lblClass1 = new System.Windows.Forms.Label();
-            this.lblClasssP1 = new System.Windows.Forms.Label();
+            this.lblClassP1 = new System.Windows.Forms.Label();
             this.lblClass2 = new System.Windows.Forms.Label();
             this.lblClass3 = new System.Windows.Forms.Label();
             this.lblClass4 = new System.Windows.Forms.Label();
@@ -40,7 +40,7 @@ namespace KChecker
             this.lblNormalFontGuide = new System.Windows.Forms.Label();
             this.lblNormalFont = new System.Windows.Forms.Label();
             this.btnSetNormalFont = new System.Windows.Forms.Button();
-            this.chkPicedup = new System.Windows.Forms.CheckBox();
+            this.chkPickedup = new System.Windows.Forms.CheckBox();
             this.grpClassColor.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -130,7 +130,7 @@ namespace KChecker
             // 
             this.grpClassColor.Controls.Add(this.lblClassOut);
             this.grpClassColor.Controls.Add(this.lblClass1);
-            this.grpClassColor.Controls.Add(this.lblClasssP1);
+            this.grpClassColor.Controls.Add(this.lblClassP1);
             this.grpClassColor.Controls.Add(this.lblClass2);
             this.grpClassColor.Controls.Add(this.lblClass3);
             this.grpClassColor.Controls.Add(this.lblClass4);
@@ -165,14 +165,14 @@ namespace KChecker
             this.lblClass1.Text = "1級";
             this.lblClass1.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
-            // lblClasssP1
+            // lblClassP1
             // 
-            this.lblClasssP1.Location = new System.Drawing.Point(192, 152);
-            this.lblClasssP1.Name = "lblClasssP1";
-            this.lblClasssP1.Size = new System.Drawing.Size(68, 24);
-            this.lblClasssP1.TabIndex = 9;
-            this.lblClasssP1.Text = "準1級";
-            this.lblClasssP1.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.lblClassP1.Location = new System.Drawing.Point(192, 152);
+            this.lblClassP1.Name = "lblClassP1";
+            this.lblClassP1.Size = new System.Drawing.Size(68, 24);
+            this.lblClassP1.TabIndex = 9;
+            this.lblClassP1.Text = "準1級";
+            this.lblClassP1.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
             // lblClass2
             // 
@@ -292,14 +292,14 @@ namespace KChecker
             this.btnSetNormalFont.UseVisualStyleBackColor = true;
             this.btnSetNormalFont.Click += new System.EventHandler(this.btnSetNormalFont_Click);
             // 
-            // chkPicedup
+            // chkPickedup
             // 
-            this.chkPicedup.Location = new System.Drawing.Point(264, 24);
-            this.chkPicedup.Name = "chkPicedup";
-            this.chkPicedup.Size = new System.Drawing.Size(192, 24);
-            this.chkPicedup.TabIndex = 2;
-            this.chkPicedup.Text = "チェックされた文字をウィンドウ表示";
-            this.chkPicedup.UseVisualStyleBackColor = true;
+            this.chkPickedup.Location = new System.Drawing.Point(264, 24);
+            this.chkPickedup.Name = "chkPickedup";
+            this.chkPickedup.Size = new System.Drawing.Size(192, 24);
+            this.chkPickedup.TabIndex = 2;
+            this.chkPickedup.Text = "チェックされた文字をウィンドウ表示";
+            this.chkPickedup.UseVisualStyleBackColor = true;
             // 
             // FormOption
             // 
@@ -308,7 +308,7 @@ namespace KChecker
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.CancelButton = this.btnCancel;
             this.ClientSize = new System.Drawing.Size(480, 482);
-            this.Controls.Add(this.chkPicedup);
+            this.Controls.Add(this.chkPickedup);
             this.Controls.Add(this.btnSetNormalFont);
             this.Controls.Add(this.lblNormalFont);
             this.Controls.Add(this.lblNormalFontGuide);
@@ -352,13 +352,13 @@ namespace KChecker
         private System.Windows.Forms.Label lblClass8;
         private System.Windows.Forms.Label lblClassOut;
         private System.Windows.Forms.Label lblClass1;
-        private System.Windows.Forms.Label lblClasssP1;
+        private System.Windows.Forms.Label lblClassP1;
         private System.Windows.Forms.Label lblClass2;
         private System.Windows.Forms.Label lblClass3;
         private System.Windows.Forms.Button btnReset;
         private System.Windows.Forms.Label lblNormalFontGuide;
         private System.Windows.Forms.Label lblNormalFont;
         private System.Windows.Forms.Button btnSetNormalFont;
-        private System.Windows.Forms.CheckBox chkPicedup;
+        private System.Windows.Forms.CheckBox chkPickedup;
     }
 }

@@ -58,7 +58,7 @@ namespace KChecker
                 lblClassDisp[i].BackColor = config.ClassColor[i];
             }
 
-            chkPicedup.Checked = config.ViewPickedup;
+            chkPickedup.Checked = config.ViewPickedup;
         }
 
         private void btnReset_Click(object sender, EventArgs e)
@@ -91,7 +91,7 @@ namespace KChecker
             {
                 config.ClassColor[i] = lblClassDisp[i].BackColor;
             }
-            config.ViewPickedup = chkPicedup.Checked;
+            config.ViewPickedup = chkPickedup.Checked;
 
             DialogResult = DialogResult.OK;
             Close();

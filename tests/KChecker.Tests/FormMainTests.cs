@@ -265,7 +265,7 @@ namespace KChecker.Tests
                 UI.Get<ComboBox>(d, "cmbFileType").SelectedIndex = 1;
                 UI.Get<Label>(d, "lblLetterColorDisp").BackColor = Color.Blue;
                 UI.Get<Label[]>(d, "lblClassDisp")[11].BackColor = Color.Black;
-                UI.Get<CheckBox>(d, "chkPicedup").Checked = false;
+                UI.Get<CheckBox>(d, "chkPickedup").Checked = false;
                 UI.Click(d, "btnOK");
             });
             UI.Click(main, "tolOption");
